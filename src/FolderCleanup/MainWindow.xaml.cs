@@ -67,7 +67,7 @@ namespace FolderCleanup
             var duplicate9s = Directory.GetFiles(path, "*(9)*", SearchOption.AllDirectories);
             var duplicateCopys = Directory.GetFiles(path, "*- Copy*", SearchOption.AllDirectories);
 
-            var filesToDelete = duplicate0s.Concat(duplicate1s).Concat(duplicate2s).Concat(duplicate3s).Concat(duplicate4s).Concat(duplicate5s).Concat(duplicate6s).Concat(duplicate7s).Concat(duplicate8s).Concat(duplicate9s).Concat(duplicateCopys).ToArray();
+            var filesToDelete = duplicate0s.Concat(duplicate1s).Concat(duplicate2s).Concat(duplicate3s).Concat(duplicate4s).Concat(duplicate5s).Concat(duplicate6s).Concat(duplicate7s).Concat(duplicate8s).Concat(duplicate9s).Concat(duplicateCopys).Distinct().ToArray();
 
             foreach (var file in filesToDelete)
             {
