@@ -33,6 +33,7 @@ namespace FolderCleanup
         private string PlaceFilesInFoldersByAlphabet()
         {
             var path = PathTextBox.Text;
+            if (!Directory.Exists(path)) return "Folder not found";
 
             var filesInRootDirectory = Directory.GetFiles(path).Select(f => System.IO.Path.GetFileName(f));
             var folders = new string[] { "0-9", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
@@ -43,7 +44,8 @@ namespace FolderCleanup
                 for (int j = 0; j < filesThatBeginWithAbc.Count; j++)
                 {
                     var fileName = System.IO.Path.GetFileName(filesThatBeginWithAbc[j]);
-                    File.Move(path + "\\" + fileName, path + "\\" + folders[i] + "\\" + fileName);
+                    if (!File.Exists(path + "\\" + folders[i] + "\\" + fileName))
+                        File.Move(path + "\\" + fileName, path + "\\" + folders[i] + "\\" + fileName);
                 }
             }
 
@@ -54,6 +56,7 @@ namespace FolderCleanup
         private string CleanupDuplicateFiles()
         {
             var path = PathTextBox.Text;
+            if (!Directory.Exists(path)) return "Folder not found";
 
             var duplicate0s = Directory.GetFiles(path, "*(0)*", SearchOption.AllDirectories);
             var duplicate1s = Directory.GetFiles(path, "*(1)*", SearchOption.AllDirectories);
