@@ -44,8 +44,9 @@ namespace FolderCleanup
                 for (int j = 0; j < filesThatBeginWithAbc.Count; j++)
                 {
                     var fileName = System.IO.Path.GetFileName(filesThatBeginWithAbc[j]);
-                    if (!File.Exists(path + "\\" + folders[i] + "\\" + fileName))
-                        File.Move(path + "\\" + fileName, path + "\\" + folders[i] + "\\" + fileName);
+                    var target = path + "\\" + folders[i] + "\\" + fileName;
+                    if (!File.Exists(target))
+                        File.Move(path + "\\" + fileName, target);
                 }
             }
 
