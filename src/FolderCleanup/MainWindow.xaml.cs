@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
@@ -71,7 +72,8 @@ namespace FolderCleanup
             var duplicate9s = Directory.GetFiles(path, "*(9)*", SearchOption.AllDirectories);
             var duplicateCopys = Directory.GetFiles(path, "*- Copy*", SearchOption.AllDirectories);
 
-            var filesToDelete = duplicate0s.Concat(duplicate1s).Concat(duplicate2s).Concat(duplicate3s).Concat(duplicate4s).Concat(duplicate5s).Concat(duplicate6s).Concat(duplicate7s).Concat(duplicate8s).Concat(duplicate9s).Concat(duplicateCopys).Distinct().ToArray();
+            var filesToDelete = duplicate0s.Concat(duplicate1s).Concat(duplicate2s).Concat(duplicate3s).Concat(duplicate4s).Concat(duplicate5s).Concat(duplicate6s).Concat(duplicate7s).Concat(duplicate8s).Concat(duplicate9s).Concat(duplicateCopys).Distinct()
+                .Where(f => File.Exists(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(f), Regex.Replace(System.IO.Path.GetFileName(f), @" ?(\(\d\)|- Copy)", string.Empty, RegexOptions.IgnoreCase)))).ToArray();
 
             foreach (var file in filesToDelete)
             {
