@@ -18,7 +18,7 @@ namespace FolderCleanup
             InitializeComponent();
         }
 
-        private void ExcecuteButton_Click(object sender, RoutedEventArgs e)
+        private void ExecuteButton_Click(object sender, RoutedEventArgs e)
         {
             var output = string.Empty;
 
