@@ -40,7 +40,7 @@ namespace FolderCleanup
             var folders = new string[] { "0-9", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
             for (int i = 0; i < folders.Length; i++)
             {
-                var subDirectoryInfo = Directory.CreateDirectory(path + "\\" + folders[i]);
+                Directory.CreateDirectory(path + "\\" + folders[i]);
                 var filesThatBeginWithAbc = i == 0 ? filesInRootDirectory.Where(f => f[0].ToString() == "0" || f[0].ToString() == "1" || f[0].ToString() == "2" || f[0].ToString() == "3" || f[0].ToString() == "4" || f[0].ToString() == "5" || f[0].ToString() == "6" || f[0].ToString() == "7" || f[0].ToString() == "8" || f[0].ToString() == "9").ToList() : filesInRootDirectory.Where(f => f[0].ToString().ToLower() == folders[i].ToLower()).ToList();
                 for (int j = 0; j < filesThatBeginWithAbc.Count; j++)
                 {
